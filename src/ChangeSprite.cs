@@ -63,12 +63,13 @@ public class ChangeSprite : MonoBehaviour
         {
             // The index is drawn from polesWithMissingSprites, while spriteChanger.objects only
             // decides whether the bot moves at all.
+            UpdatePolesWithMissingSprites();
             int index = PrintRandomIndex();
             // -1 means no empty cell was recorded, so the bot skips its turn.
             if (index >= 0)
             {
-                // The list was filled in Start and is not rebuilt here, so it holds the cells that
-                // were empty at that time.
+                // The list was rebuilt just now, so it holds only the cells that are empty after the
+                // player's mark.
                 spriteChanger.ChangeSpriteOnPole(polesWithMissingSprites[index]);
             }
         }
