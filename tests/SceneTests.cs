@@ -45,9 +45,6 @@ public class SceneTests
             ChangeSprite cell = pole.AddComponent<ChangeSprite>();
             cell.newSprite = playerSprite;
             cell.spriteChanger = bot;
-        }
-        foreach (GameObject pole in poles)
-        {
             pole.SendMessage("Start");
         }
     }
