@@ -57,6 +57,11 @@ public class ChangeSprite : MonoBehaviour
         {
             spriteRenderer.sprite = newSprite; // Change the sprite to the new one.
         }
+        else
+        {
+            // A click on a marked cell is no move, so the bot gets no turn for it either.
+            return;
+        }
 
         // If the BotIgrok script is specified and the array is not empty.
         if (spriteChanger != null && spriteChanger.objects != null && spriteChanger.objects.Length > 0)

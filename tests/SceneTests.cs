@@ -101,14 +101,16 @@ public class SceneTests
     }
 
     [Fact]
-    public void MarkedCellKeepsItsSpriteWhenClicked()
+    public void MarkedCellKeepsItsSpriteAndGivesTheBotNoTurnWhenClicked()
     {
         GameObject marked = Pole("Marked", botSprite);
-        StartCells(Bot(marked), marked);
+        GameObject empty = Pole("Empty", null);
+        StartCells(Bot(marked, empty), marked, empty);
 
         marked.SendMessage("OnMouseDown");
 
         Assert.Same(botSprite, SpriteOf(marked));
+        Assert.Null(SpriteOf(empty));
     }
 
     [Fact]
