@@ -36,10 +36,10 @@ public class ChangeSprite : MonoBehaviour
         polesWithMissingSprites = new List<GameObject>();
         foreach (GameObject pole in poles)
         {
-            SpriteRenderer polaSpriteRenderer = pole.GetComponent<SpriteRenderer>();
+            SpriteRenderer poleSpriteRenderer = pole.GetComponent<SpriteRenderer>();
             // Only poles whose SpriteRenderer has no sprite count as empty cells; poles without a
             // SpriteRenderer are skipped entirely.
-            if (polaSpriteRenderer != null && polaSpriteRenderer.sprite == null)
+            if (poleSpriteRenderer != null && poleSpriteRenderer.sprite == null)
             {
                 polesWithMissingSprites.Add(pole); // Add to the list if the poll has sprite == null
             }
@@ -93,8 +93,8 @@ public class ChangeSprite : MonoBehaviour
         // Go through all billets and check if they have a SpriteRenderer with sprite = null
         foreach (GameObject pole in poles)
         {
-            SpriteRenderer polaSpriteRenderer = pole.GetComponent<SpriteRenderer>();
-            if (polaSpriteRenderer != null && polaSpriteRenderer.sprite == null)
+            SpriteRenderer poleSpriteRenderer = pole.GetComponent<SpriteRenderer>();
+            if (poleSpriteRenderer != null && poleSpriteRenderer.sprite == null)
             {
                 polesWithMissingSprites.Add(pole); // Add to the list if the SpriteRenderer has no sprite
             }
