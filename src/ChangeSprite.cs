@@ -69,7 +69,7 @@ public class ChangeSprite : MonoBehaviour
             // The index is drawn from polesWithMissingSprites, while spriteChanger.objects only
             // decides whether the bot moves at all.
             UpdatePolesWithMissingSprites();
-            int index = PrintRandomIndex();
+            int index = GetRandomIndex();
             // -1 means no empty cell was recorded, so the bot skips its turn.
             if (index >= 0)
             {
@@ -104,8 +104,8 @@ public class ChangeSprite : MonoBehaviour
         Debug.Log("Updated objects with missing sprites: " + polesWithMissingSprites.Count);
     }
 
-    // Method to print a random index from the list of missing objects
-    public int PrintRandomIndex()
+    // Method to return a random index from the list of missing objects
+    public int GetRandomIndex()
     {
         // The integer Random.Range excludes its upper bound, so a count of 3 yields 0, 1 or 2.
         if (polesWithMissingSprites != null && polesWithMissingSprites.Count > 0)
