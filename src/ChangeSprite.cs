@@ -32,7 +32,7 @@ public class ChangeSprite : MonoBehaviour
         // Find all objects with the tag "pole"
         GameObject[] poles = GameObject.FindGameObjectsWithTag("pole");
 
-        // Go through all billets and check if they have a SpriteRenderer with sprite = null
+        // Go through all poles and check if they have a SpriteRenderer with sprite = null
         polesWithMissingSprites = new List<GameObject>();
         foreach (GameObject pole in poles)
         {
@@ -41,7 +41,7 @@ public class ChangeSprite : MonoBehaviour
             // SpriteRenderer are skipped entirely.
             if (poleSpriteRenderer != null && poleSpriteRenderer.sprite == null)
             {
-                polesWithMissingSprites.Add(pole); // Add to the list if the poll has sprite == null
+                polesWithMissingSprites.Add(pole); // Add to the list if the pole has sprite == null
             }
         }
 
@@ -80,7 +80,7 @@ public class ChangeSprite : MonoBehaviour
         }
     }
 
-    // Method for updating the list of billets with a missing sprite
+    // Method for updating the list of poles with a missing sprite
     public void UpdatePolesWithMissingSprites()
     {
         // Relies on Start having created the list; rebuilding from scratch keeps entries free of
@@ -90,7 +90,7 @@ public class ChangeSprite : MonoBehaviour
         // Find all objects with the tag "pole"
         GameObject[] poles = GameObject.FindGameObjectsWithTag("pole");
 
-        // Go through all billets and check if they have a SpriteRenderer with sprite = null
+        // Go through all poles and check if they have a SpriteRenderer with sprite = null
         foreach (GameObject pole in poles)
         {
             SpriteRenderer poleSpriteRenderer = pole.GetComponent<SpriteRenderer>();
